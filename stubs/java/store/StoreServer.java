@@ -1,0 +1,28 @@
+// Stand-in for the console store's server: it owns the RSA key pair whose public half is the app key,
+// and encrypts what it is handed into the response form that the SDK's helper decrypts. It approves nothing by itself.
+package store;
+
+import java.security.GeneralSecurityException;
+import java.security.KeyPair;
+import java.security.KeyPairGenerator;
+import org.json.JSONException;
+import tv.dravora.console.api.DravoraEncryptionHelper;
+
+public class StoreServer {
+	private final KeyPair keys;
+
+	public StoreServer () throws GeneralSecurityException {
+		KeyPairGenerator generator = KeyPairGenerator.getInstance ("RSA");
+		generator.initialize (2048);
+		keys = generator.generateKeyPair ();
+	}
+
+	/** The store's public key, X.509-encoded. */
+	public byte[] getAppKey () {
+		return keys.getPublic ().getEncoded ();
+	}
+
+	public String encryptResponse (String document) throws GeneralSecurityException, JSONException {
+		return DravoraEncryptionHelper.encrypt (document, keys.getPrivate ()).toString ();
+	}
+}
