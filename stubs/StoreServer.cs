@@ -44,5 +44,13 @@ namespace Store {
 			JNIEnv.DeleteLocalRef (native_document);
 			return __ret;
 		}
+
+		/// <summary>
+		/// The purchase request that the purchasable carries, opened with the store's private key.
+		/// </summary>
+		public string OpenRequest (global::Dravora.Console.Api.Purchasable purchasable)
+		{
+			return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, Method ("openRequest", "(Ltv/dravora/console/api/Purchasable;)Ljava/lang/String;"), new JValue (purchasable)), JniHandleOwnership.TransferLocalRef);
+		}
 	}
 }
