@@ -40,6 +40,8 @@ namespace Android.Runtime {
 	public struct JValue {
 		[FieldOffset (0)] byte z;
 		[FieldOffset (0)] int i;
+		[FieldOffset (0)] long j;
+		[FieldOffset (0)] float f;
 		[FieldOffset (0)] IntPtr l;
 
 		public JValue (bool value) : this ()
@@ -50,6 +52,16 @@ namespace Android.Runtime {
 		public JValue (int value) : this ()
 		{
 			i = value;
+		}
+
+		public JValue (long value) : this ()
+		{
+			j = value;
+		}
+
+		public JValue (float value) : this ()
+		{
+			f = value;
 		}
 
 		public JValue (IntPtr value) : this ()
