@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -205,9 +206,10 @@ namespace Android.Runtime {
 		// A managed type is created as its nearest bound Java class: the nearest type that carries its own Register name.
 		static IntPtr FindClass (Type type)
 		{
-			while (type.GetCustomAttributes (typeof (RegisterAttribute), false).Length == 0)
+			RegisterAttribute register;
+			while ((register = type.GetCustomAttribute<RegisterAttribute> (false)) == null)
 				type = type.BaseType;
-			return FindClass (((RegisterAttribute) type.GetCustomAttributes (typeof (RegisterAttribute), false) [0]).Name);
+			return FindClass (register.Name);
 		}
 
 		public static IntPtr CreateInstance (Type type, string signature, params JValue[] constructorParameters)
