@@ -9,6 +9,9 @@ namespace Dravora.Tests {
 		class GameMapper : DravoraInputMapper {
 		}
 
+		class GameHelper : DravoraEncryptionHelper {
+		}
+
 		[Fact]
 		public void BoundObjectsComeBackAsTheirRegisteredTypes ()
 		{
@@ -18,8 +21,9 @@ namespace Dravora.Tests {
 			Assert.StartsWith ("tv.dravora.console.api.DravoraEncryptionHelper@", helper.ToString ());
 			Assert.IsType<DravoraEncryptionHelper> (Java.Lang.Object.GetObject<Java.Lang.Object> (helper.Handle, JniHandleOwnership.DoNotTransfer));
 			Assert.IsType<DravoraInputMapper> (Java.Lang.Object.GetObject<Java.Lang.Object> (mapper.Handle, JniHandleOwnership.DoNotTransfer));
-			// A managed subclass is made as its nearest bound Java class.
+			// A managed subclass is made as its nearest bound Java class, and its calls reach the Java code.
 			Assert.StartsWith ("tv.dravora.console.api.DravoraInputMapper@", new GameMapper ().ToString ());
+			Assert.Empty (new GameHelper ().ParseJSONReceiptResponse ("[]"));
 		}
 
 		[Fact]
