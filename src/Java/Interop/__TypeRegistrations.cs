@@ -27,10 +27,10 @@ namespace Java.Interop {
 		/// </summary>
 		static Type Lookup (string[] mappings, string javaType)
 		{
-			var deployed = TypeManager.LookupTypeMapping (mappings, javaType);
+			var managedType = TypeManager.LookupTypeMapping (mappings, javaType);
 			// Returns null when no managed name is mapped. Otherwise the mapped name is loaded
 			// with System.Type.GetType.
-			return deployed == null ? null : System.Type.GetType (deployed);
+			return managedType == null ? null : System.Type.GetType (managedType);
 		}
 
 		static Type lookup_tv_dravora_console_api_package (string klass)
