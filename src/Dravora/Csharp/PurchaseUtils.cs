@@ -89,8 +89,7 @@ namespace Dravora.Csharp {
 			string uniqueId = JNIEnv.GetString (native_uniqueId, JniHandleOwnership.DoNotTransfer);
 			// The returned handle is a new local reference handed to Java, which owns it from
 			// here.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.CreatePurchasable (product, uniqueId));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.CreatePurchasable (product, uniqueId));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='dravora.csharp']/class[@name='PurchaseUtils']/method[@name='CreatePurchasable' and count(parameter)=2 and parameter[1][@type='tv.dravora.console.api.Product'] and parameter[2][@type='java.lang.String']]"
@@ -134,8 +133,7 @@ namespace Dravora.Csharp {
 			string response = JNIEnv.GetString (native_response, JniHandleOwnership.DoNotTransfer);
 			// The managed list is converted into a Java List local reference, because that is what
 			// the Java signature returns.
-			IntPtr __ret = JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.CreateReceiptsFromResponse (response));
-			return __ret;
+			return JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.CreateReceiptsFromResponse (response));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='dravora.csharp']/class[@name='PurchaseUtils']/method[@name='CreateReceiptsFromResponse' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
@@ -176,8 +174,7 @@ namespace Dravora.Csharp {
 			string response = JNIEnv.GetString (native_response, JniHandleOwnership.DoNotTransfer);
 			global::Dravora.Console.Api.Product product = global::Java.Lang.Object.GetObject<global::Dravora.Console.Api.Product> (native_product, JniHandleOwnership.DoNotTransfer);
 			string uniqueId = JNIEnv.GetString (native_uniqueId, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.IsPurchaseResponseMatching (response, product, uniqueId);
-			return __ret;
+			return __this.IsPurchaseResponseMatching (response, product, uniqueId);
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='dravora.csharp']/class[@name='PurchaseUtils']/method[@name='IsPurchaseResponseMatching' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='tv.dravora.console.api.Product'] and parameter[3][@type='java.lang.String']]"

@@ -125,8 +125,7 @@ namespace Dravora.Console.Api
 			global::Dravora.Console.Api.DravoraEncryptionHelper __this = global::Java.Lang.Object.GetObject<global::Dravora.Console.Api.DravoraEncryptionHelper> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Json.JSONObject encryptedResponse = global::Java.Lang.Object.GetObject<global::Org.Json.JSONObject> (native_encryptedResponse, JniHandleOwnership.DoNotTransfer);
 			global::Java.Security.IPublicKey appKey = global::Java.Lang.Object.GetObject<global::Java.Security.IPublicKey> (native_appKey, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.NewString (__this.DecryptPurchaseResponse (encryptedResponse, appKey));
-			return __ret;
+			return JNIEnv.NewString (__this.DecryptPurchaseResponse (encryptedResponse, appKey));
 		}
 
 		[Register ("decryptPurchaseResponse", "(Lorg/json/JSONObject;Ljava/security/PublicKey;)Ljava/lang/String;", "GetDecryptPurchaseResponse_Lorg_json_JSONObject_Ljava_security_PublicKey_Handler")]
@@ -166,8 +165,7 @@ namespace Dravora.Console.Api
 			global::Dravora.Console.Api.DravoraEncryptionHelper __this = global::Java.Lang.Object.GetObject<global::Dravora.Console.Api.DravoraEncryptionHelper> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Json.JSONObject encryptedResponse = global::Java.Lang.Object.GetObject<global::Org.Json.JSONObject> (native_encryptedResponse, JniHandleOwnership.DoNotTransfer);
 			global::Java.Security.IPublicKey appKey = global::Java.Lang.Object.GetObject<global::Java.Security.IPublicKey> (native_appKey, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.DecryptReceiptResponse (encryptedResponse, appKey));
-			return __ret;
+			return JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.DecryptReceiptResponse (encryptedResponse, appKey));
 		}
 
 		[Register ("decryptReceiptResponse", "(Lorg/json/JSONObject;Ljava/security/PublicKey;)Ljava/util/List;", "GetDecryptReceiptResponse_Lorg_json_JSONObject_Ljava_security_PublicKey_Handler")]
@@ -205,8 +203,7 @@ namespace Dravora.Console.Api
 		{
 			global::Dravora.Console.Api.DravoraEncryptionHelper __this = global::Java.Lang.Object.GetObject<global::Dravora.Console.Api.DravoraEncryptionHelper> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string receiptResponse = JNIEnv.GetString (native_receiptResponse, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.ParseJSONReceiptResponse (receiptResponse));
-			return __ret;
+			return JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.ParseJSONReceiptResponse (receiptResponse));
 		}
 
 		[Register ("parseJSONReceiptResponse", "(Ljava/lang/String;)Ljava/util/List;", "GetParseJSONReceiptResponse_Ljava_lang_String_Handler")]
@@ -241,8 +238,7 @@ namespace Dravora.Console.Api
 		{
 			global::Dravora.Console.Api.DravoraEncryptionHelper __this = global::Java.Lang.Object.GetObject<global::Dravora.Console.Api.DravoraEncryptionHelper> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Json.JSONArray receiptArray = global::Java.Lang.Object.GetObject<global::Org.Json.JSONArray> (native_receiptArray, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.ParseJSONReceiptResponse (receiptArray));
-			return __ret;
+			return JavaList<global::Dravora.Console.Api.Receipt>.ToLocalJniHandle (__this.ParseJSONReceiptResponse (receiptArray));
 		}
 
 		/// <summary>

@@ -74,8 +74,7 @@ namespace Dravora.Console.Api
 			if (id_dispatchGenericMotionEvent_Landroid_app_Activity_Landroid_view_MotionEvent_ == IntPtr.Zero)
 				id_dispatchGenericMotionEvent_Landroid_app_Activity_Landroid_view_MotionEvent_ = JNIEnv.GetStaticMethodID (class_ref, "dispatchGenericMotionEvent", "(Landroid/app/Activity;Landroid/view/MotionEvent;)Z");
 			// The boolean is whatever the Java mapper returns for this activity and event.
-			bool __ret = JNIEnv.CallStaticBooleanMethod  (class_ref, id_dispatchGenericMotionEvent_Landroid_app_Activity_Landroid_view_MotionEvent_, new JValue (activity), new JValue (motionEvent));
-			return __ret;
+			return JNIEnv.CallStaticBooleanMethod  (class_ref, id_dispatchGenericMotionEvent_Landroid_app_Activity_Landroid_view_MotionEvent_, new JValue (activity), new JValue (motionEvent));
 		}
 
 		static IntPtr id_dispatchKeyEvent_Landroid_app_Activity_Landroid_view_KeyEvent_;
@@ -87,8 +86,7 @@ namespace Dravora.Console.Api
 				id_dispatchKeyEvent_Landroid_app_Activity_Landroid_view_KeyEvent_ = JNIEnv.GetStaticMethodID (class_ref, "dispatchKeyEvent", "(Landroid/app/Activity;Landroid/view/KeyEvent;)Z");
 			// The same pattern as the motion path applies to key events. The result comes straight
 			// from the Java method.
-			bool __ret = JNIEnv.CallStaticBooleanMethod  (class_ref, id_dispatchKeyEvent_Landroid_app_Activity_Landroid_view_KeyEvent_, new JValue (activity), new JValue (keyEvent));
-			return __ret;
+			return JNIEnv.CallStaticBooleanMethod  (class_ref, id_dispatchKeyEvent_Landroid_app_Activity_Landroid_view_KeyEvent_, new JValue (activity), new JValue (keyEvent));
 		}
 
 		static IntPtr id_init_Landroid_app_Activity_;
@@ -122,8 +120,7 @@ namespace Dravora.Console.Api
 				id_shouldHandleInputEvent_Landroid_view_InputEvent_ = JNIEnv.GetStaticMethodID (class_ref, "shouldHandleInputEvent", "(Landroid/view/InputEvent;)Z");
 			// Any InputEvent subtype is accepted, since the Java parameter is
 			// android.view.InputEvent.
-			bool __ret = JNIEnv.CallStaticBooleanMethod  (class_ref, id_shouldHandleInputEvent_Landroid_view_InputEvent_, new JValue (e));
-			return __ret;
+			return JNIEnv.CallStaticBooleanMethod  (class_ref, id_shouldHandleInputEvent_Landroid_view_InputEvent_, new JValue (e));
 		}
 
 		static IntPtr id_shutdown_Landroid_app_Activity_;
